@@ -1,0 +1,8 @@
+public class Katana: Weapon
+ {
+
+  public Katana()
+    { 
+    
+	}
+}
