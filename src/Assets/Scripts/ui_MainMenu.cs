@@ -66,6 +66,8 @@ public class ui_MainMenu : MonoBehaviour,gui_button.ButtonClickEventListner,gui_
 		}else{
 			musicObj.SetActive(false);
 		}
+
+		AdsManager.GetInstance().InitiateAds();
 	}
 	
 	
@@ -77,7 +79,9 @@ public class ui_MainMenu : MonoBehaviour,gui_button.ButtonClickEventListner,gui_
 			Load();
 			Application.LoadLevel(1);
 		}else if(buttonName.Equals("rate")){
+			AdsManager.ShowRate();
 		}else if(buttonName.Equals("more")){
+			AdsManager.ShowMore();
 		}else if(buttonName.Equals("exit")){
 		}else if(buttonName.Equals("sound")){
 			if(GameData.isSound){

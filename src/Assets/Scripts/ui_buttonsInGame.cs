@@ -295,7 +295,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 				Time.timeScale=0;
 			}
 			
-			if(GameData.healthItem>=0){
+			if(GameData.healthItem>0){
 				if(GUI.Button(healthBtn_rect,string.Empty,healthBtn)){
 					UseHealthItem();
 				}
@@ -479,6 +479,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 		DrawTexture(new gui_item(tx_OverBG,tx_OverBG,dialogBG_rect));
 		if(GUI.Button(FREE_COIN_rect,string.Empty,freeBtn)){
 			isFree=true;
+			isOver=false;
 		}
 		if(GUI.Button(RESTART_rect,string.Empty,restartBtn)){
 			Application.LoadLevel(Application.loadedLevel);
@@ -501,6 +502,9 @@ public class ui_buttonsInGame : MonoBehaviour {
 			isFree=false;
 		}
 		if(GUI.Button(WATCH_rect,string.Empty,watchBtn)){
+			AdsManager.ShowRewardedAd();
+			isOver=true;
+			isFree=false;
 		}
 	}
 	public void UseDrinkItem(){

@@ -852,6 +852,9 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 		}
 		else if (buttonName.Equals("watch_button"))
 		{
+			AdsManager.ShowRewardedAd();
+			isFreeCoin = false;
+			mUserCoins = GameData.getCoins();
 			playClickSound();
 		}
 		else if (buttonName.Equals("cancel_button"))
@@ -1280,6 +1283,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 		AK47_equipped = GameData.haveWeapon(GameData.AK47);
 		shotgun_equipped = GameData.haveWeapon(GameData.SHORTGUN);
 		mp5_equipped = GameData.haveWeapon(GameData.MP5);
+		armor_equipped = GameData.haveWeapon(GameData.ARMOR);
 
 		ammo_m4_count = GameData.getAmmo(GameData.AMMO_M4);
 		ammo_m19_count = GameData.getAmmo(GameData.AMMO_MI911);

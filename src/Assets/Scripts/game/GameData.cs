@@ -129,7 +129,8 @@ public class GameData : MonoBehaviour {
 	
 	public static void setAmmo(string ammo, int val)
 	{
-		
+		PlayerPrefs.SetInt(ammo, PlayerPrefs.GetInt(ammo, 0) + val);
+		PlayerPrefs.Save();
 	}
 	
 	public static int getMediKit(string helth)
