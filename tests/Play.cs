@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// the game keeps static state: one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the start does, each time with a PlayerPrefs file of its own, and types its commands.
+/// </summary>
+static class Play {
+	public static void Start()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt"));
+		EnemySpawner.currentEnemys = 0;
+		Program.Start();
+	}
+
+	public static void Do(params string[] commands)
+	{
+		foreach (string command in commands) {
+			Program.Run(command);
+		}
+	}
+
+	public static bool Drawn(string start)
+	{
+		return Engine.drawn.Exists(d => d.StartsWith(start));
+	}
+
+	public static bool Printed(string line)
+	{
+		return Engine.printed.Contains(line);
+	}
+
+	public static List<GameObject> Enemies()
+	{
+		return Engine.objects.FindAll(go => go.name.EndsWith("(Clone)"));
+	}
+
+	public static T Find<T>() where T : Component
+	{
+		foreach (GameObject go in Engine.objects) {
+			if (go.GetComponent<T>() != null) {
+				return go.GetComponent<T>();
+			}
+		}
+		return null;
+	}
+}
