@@ -47,6 +47,8 @@ public static class Scenes {
 
 		EnemySpawner spawner = Add<EnemySpawner>("EnemySpawner");
 		spawner.spawnPoints = new Transform[] { new GameObject("SpawnPoint1").transform, new GameObject("SpawnPoint2").transform };
+		spawner.spawnPoints[0].position = new Vector3(-20, 0, 40);
+		spawner.spawnPoints[1].position = new Vector3(20, 0, 40);
 		spawner.enemyPrefabs = new GameObject[] { Add<AI>("Soldier").gameObject, Add<AI>("Sniper").gameObject };
 		spawner.wapoints = new AutoWayPoint[] { Add<AutoWayPoint>("WayPoint1"), Add<AutoWayPoint>("WayPoint2") };
 

@@ -70,7 +70,9 @@ namespace GoogleMobileAds.Api {
 
 		public void Hide()
 		{
-			AdClient.Print("banner hidden");
+			if (loaded) {
+				AdClient.Print("banner hidden");
+			}
 		}
 	}
 

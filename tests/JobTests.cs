@@ -159,6 +159,7 @@ public class JobTests {
 		GameObject enemy = Assert.Single(Play.Enemies());
 		int kind = System.Array.FindIndex(spawner.enemyPrefabs, prefab => enemy.name == prefab.name + "(Clone)");
 		Assert.Same(spawner.wapoints[kind], spawner.enemyPrefabs[kind].GetComponent<AI>().firstWayPoint);
+		Assert.Contains(enemy.transform.position.x, new[] { -20f, 20f });
 		Play.Do("wait 12");
 		Assert.Equal(4, Play.Enemies().Count);
 		Assert.Equal(0, spawner.totalEnemies);
