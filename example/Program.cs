@@ -69,7 +69,7 @@ public static class Program {
 			Step();
 			break;
 		case "hurt":
-			Player().hitPoints -= x;
+			Find<FPSPlayer>().hitPoints -= x;
 			Step();
 			break;
 		case "load":
@@ -121,11 +121,12 @@ public static class Program {
 		}
 	}
 
-	static FPSPlayer Player()
+	// the first component of this type in the scene
+	public static T Find<T>() where T : Component
 	{
 		foreach (GameObject go in Engine.objects) {
-			if (go.GetComponent<FPSPlayer>() != null) {
-				return go.GetComponent<FPSPlayer>();
+			if (go.GetComponent<T>() != null) {
+				return go.GetComponent<T>();
 			}
 		}
 		return null;
@@ -137,7 +138,7 @@ public static class Program {
 		foreach (string drawn in Engine.drawn) {
 			Console.WriteLine("  " + drawn);
 		}
-		FPSPlayer player = Player();
+		FPSPlayer player = Find<FPSPlayer>();
 		if (player != null) {
 			string flags = string.Empty;
 			foreach (FieldInfo field in typeof(InputControl).GetFields()) {

@@ -25,7 +25,7 @@ public class JobTests {
 	public void MenuTogglesSoundAndMusicAndSavesThem()
 	{
 		Play.Start();
-		GameObject music = Play.Find<ui_MainMenu>().musicObj;
+		GameObject music = Program.Find<ui_MainMenu>().musicObj;
 		Play.Do("tap 120 490", "tap 1160 490");
 		Assert.Equal(0, PlayerPrefs.GetInt(GameData.SOUND, 1));
 		Assert.Equal(0, PlayerPrefs.GetInt(GameData.MUSIC, 1));
@@ -143,7 +143,7 @@ public class JobTests {
 		PlayerPrefs.SetInt(GameData.CURRENT_LEVEL, 3);
 		Play.Do("tap 650 480");
 		Assert.Equal(9, GameManager.totalEnemies);
-		Assert.Equal(180f, Play.Find<GameManager>().timeDuration);
+		Assert.Equal(180f, Program.Find<GameManager>().timeDuration);
 		Assert.Equal(10, GameManager.Clip);
 		Assert.Equal(5, GameManager.AmmoPack);
 	}
@@ -155,7 +155,7 @@ public class JobTests {
 		Play.Do("tap 650 480", "wait 2.5");
 		Assert.Empty(Play.Enemies());
 		Play.Do("wait 1");
-		EnemySpawner spawner = Play.Find<EnemySpawner>();
+		EnemySpawner spawner = Program.Find<EnemySpawner>();
 		GameObject enemy = Assert.Single(Play.Enemies());
 		int kind = System.Array.FindIndex(spawner.enemyPrefabs, prefab => enemy.name == prefab.name + "(Clone)");
 		Assert.Same(spawner.wapoints[kind], spawner.enemyPrefabs[kind].GetComponent<AI>().firstWayPoint);
@@ -170,7 +170,7 @@ public class JobTests {
 	{
 		Play.Start();
 		Play.Do("tap 650 480");
-		InputControl input = Play.Find<InputControl>();
+		InputControl input = Program.Find<InputControl>();
 		string[] presses = { "1185 595", "55 356", "1120 60", "1219 464", "1039 464" };
 		System.Func<bool>[] flags = { () => input.fireHold, () => input.useHold, () => input.reloadPress, () => input.selectNextPress, () => input.jumpPress };
 		for (int i = 0; i < presses.Length; i++) {
@@ -190,7 +190,7 @@ public class JobTests {
 	{
 		Play.Start();
 		Play.Do("tap 650 480", "press 100 580", "move 100 550");
-		InputControl input = Play.Find<InputControl>();
+		InputControl input = Program.Find<InputControl>();
 		Assert.True(input.forwardHold && !input.rightHold);
 		Play.Do("move 185 582");
 		Assert.True(input.rightHold && !input.forwardHold);
@@ -263,7 +263,7 @@ public class JobTests {
 		Assert.True(Play.Printed("sound fullSound"));
 		Assert.Equal(1, GameData.getMediKit(GameData.MEDI_KIT));
 		Play.Do("hurt 30", "tap 459 35");
-		Assert.Equal(95f, Play.Find<FPSPlayer>().hitPoints);
+		Assert.Equal(95f, Program.Find<FPSPlayer>().hitPoints);
 		Assert.Equal(0, GameData.getMediKit(GameData.MEDI_KIT));
 		Assert.True(Play.Printed("sound healthSound"));
 	}
@@ -273,8 +273,8 @@ public class JobTests {
 	{
 		Play.Start();
 		Play.Do("tap 650 480");
-		FPSPlayer player = Play.Find<FPSPlayer>();
-		ui_buttonsInGame buttons = Play.Find<ui_buttonsInGame>();
+		FPSPlayer player = Program.Find<FPSPlayer>();
+		ui_buttonsInGame buttons = Program.Find<ui_buttonsInGame>();
 		player.hitPoints = 90;
 		player.thirstPoints = 60;
 		player.hungerPoints = 10;
@@ -294,7 +294,7 @@ public class JobTests {
 		Play.Start();
 		Play.Do("load Store", "load Store");
 		Assert.True(Play.Printed("Heyzap interstitial shown default"));
-		Store store = Play.Find<Store>();
+		Store store = Program.Find<Store>();
 		Play.Do("send NEXT");
 		Assert.True(store.items[1].activeSelf && !store.items[0].activeSelf);
 		Play.Do("send PREV", "send PREV");
@@ -320,7 +320,7 @@ public class JobTests {
 		Assert.True(GameData.getMediKit(GameData.MEDI_KIT) == 1 && Coins() == 90 && Play.Printed("sound pickupSound"));
 		Play.Do("send NEXT", "send BUY");
 		Assert.True(PlayerPrefs.GetInt(GameData.KNIFE, -1) == 5 && Coins() == 40);
-		Assert.False(Play.Find<Store>().items[0].GetComponent<StoreItem>().button.activeSelf);
+		Assert.False(Program.Find<Store>().items[0].GetComponent<StoreItem>().button.activeSelf);
 		Play.Do("send NEXT", "send BUY");
 		Assert.True(Play.Printed("sound fullSound") && !GameData.haveWeapon(GameData.KATANA) && Coins() == 40);
 	}
@@ -343,7 +343,7 @@ public class JobTests {
 		Assert.Equal(new[] { 120, 4, 5, 90, 2, 3 }, new[] { GameData.getCoins(), GameData.getLevel(), GameData.getCurrentWeapon(),
 			GameData.getAmmo(GameData.AMMO_AK47), GameData.getMediKit(GameData.MEDI_KIT), GameData.getFoodItems("FOOD") });
 		Assert.True(GameData.haveWeapon(GameData.AK47) && !GameData.isSound && !GameData.isMusic);
-		Assert.False(Play.Find<ui_MainMenu>().musicObj.activeSelf);
+		Assert.False(Program.Find<ui_MainMenu>().musicObj.activeSelf);
 	}
 
 	[Fact]

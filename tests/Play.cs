@@ -39,14 +39,4 @@ static class Play {
 	{
 		return Engine.objects.FindAll(go => go.name.EndsWith("(Clone)"));
 	}
-
-	public static T Find<T>() where T : Component
-	{
-		foreach (GameObject go in Engine.objects) {
-			if (go.GetComponent<T>() != null) {
-				return go.GetComponent<T>();
-			}
-		}
-		return null;
-	}
 }

@@ -127,7 +127,7 @@ public class RuleTests {
 		Play.Start();
 		Play.Do("tap 650 480", "hurt 30", "tap 459 35");
 		Assert.False(Play.Drawn("button tx_healthBtn"));
-		Assert.Equal(70f, Play.Find<FPSPlayer>().hitPoints);
+		Assert.Equal(70f, Program.Find<FPSPlayer>().hitPoints);
 		Assert.Equal(0, GameData.getMediKit(GameData.MEDI_KIT));
 	}
 }
