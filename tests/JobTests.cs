@@ -158,7 +158,7 @@ public class JobTests {
 		EnemySpawner spawner = Program.Find<EnemySpawner>();
 		GameObject enemy = Assert.Single(Play.Enemies());
 		int kind = System.Array.FindIndex(spawner.enemyPrefabs, prefab => enemy.name == prefab.name + "(Clone)");
-		Assert.Same(spawner.wapoints[kind], spawner.enemyPrefabs[kind].GetComponent<AI>().firstWayPoint);
+		Assert.Same(spawner.wapoints[kind], enemy.GetComponent<AI>().firstWayPoint);
 		Assert.Contains(enemy.transform.position.x, new[] { -20f, 20f });
 		Play.Do("wait 12");
 		Assert.Equal(4, Play.Enemies().Count);
@@ -224,16 +224,20 @@ public class JobTests {
 		Play.Start();
 		Play.Do("tap 650 480", "wait 100");
 		Assert.True(ui_buttonsInGame.isOver && Time.timeScale == 0 && Play.Drawn("texture tx_OverBG"));
-		Play.Do("tap 376 516");
+		Play.Do("tap 916 516");
 		Assert.True(Play.Drawn("texture tx_freeBG"));
 		Play.Do("tap 546 472");
 		Assert.Equal(50, Coins());
 		Assert.True(Play.Drawn("texture tx_OverBG"));
-		Play.Do("tap 376 516", "tap 736 472");
+		Play.Do("tap 916 516", "tap 736 472");
 		Assert.True(Play.Drawn("texture tx_OverBG") && Coins() == 50);
 		Play.Do("tap 736 516");
 		Assert.True(Application.loadedLevel == 2 && !ui_buttonsInGame.isOver && Time.timeScale == 1);
-		Play.Do("wait 100", "tap 556 516");
+		Play.Do("wait 13");
+		Assert.Equal(4, Play.Enemies().Count);
+		Play.Do("wait 90", "tap 376 516");
+		Assert.Equal(0, Application.loadedLevel);
+		Play.Do("tap 650 480", "wait 100", "tap 556 516");
 		Assert.Equal(1, Application.loadedLevel);
 	}
 

@@ -14,7 +14,6 @@ static class Play {
 	public static void Start()
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt"));
-		EnemySpawner.currentEnemys = 0;
 		Program.Start();
 	}
 

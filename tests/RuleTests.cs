@@ -62,11 +62,11 @@ public class RuleTests {
 	public void SpawnerWaitsWhileFiveEnemiesAreAlive()
 	{
 		Play.Start();
-		EnemySpawner.currentEnemys = 5;
-		Play.Do("tap 650 480", "wait 4");
-		Assert.Empty(Play.Enemies());
+		PlayerPrefs.SetInt(GameData.CURRENT_LEVEL, 7);
+		Play.Do("tap 650 480", "wait 22");
+		Assert.Equal(5, Play.Enemies().Count);
 		Play.Do("kill", "wait 3.5");
-		Assert.Single(Play.Enemies());
+		Assert.Equal(6, Play.Enemies().Count);
 	}
 
 	[Fact]

@@ -58,10 +58,10 @@ public class EnemySpawner : MonoBehaviour
 			int rand=UnityEngine.Random.Range (0, enemyPrefabs.Length);
 			GameObject x = enemyPrefabs[rand];
 			Transform random = spawnPoints[UnityEngine.Random.Range (0, spawnPoints.Length)];
-			//Instantiate the game object at the random trans position
-			Instantiate (x, random.position, random.rotation);
 			AIComponent = ( x.transform).GetComponent<AI>();
 			AIComponent.firstWayPoint = wapoints[rand];
+			//Instantiate the game object at the random trans position
+			Instantiate (x, random.position, random.rotation);
 		}
 		currentEnemys++;
 		totalEnemies--;
@@ -71,6 +71,7 @@ public class EnemySpawner : MonoBehaviour
 	private void reset(){
 		this.currentLevel = GameData.getLevel ();
 		this.totalEnemies=(int)(3+System.Math.Ceiling((double)currentLevel*0.3233333333333333));
+		currentEnemys=0;
 		GameManager.enemyCount = this.totalEnemies;
 		GameManager.isFinish = false;
 	}

@@ -91,7 +91,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 	Rect NEXT_rect=new Rect(829,484,174,65);
 
 	Rect video_dlg_bg_rect=new Rect(373,208,538,303);
-	Rect FREE_COIN_rect=new Rect(289,484,174,65);
+	Rect FREE_COIN_rect=new Rect(829,484,174,65);
 	Rect WATCH_rect=new Rect(468,443,156,58);
 	Rect CANCEL_rect=new Rect(658,443,156,58);
 
