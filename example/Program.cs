@@ -59,7 +59,11 @@ public static class Program {
 			break;
 		case "send":
 			foreach (GameObject go in Engine.objects.ToArray()) {
-				go.SendMessage("On_ButtonUp", words[1]);
+				if (go.name == words[1] && Shows(go.transform)) {
+					for (Transform parent = go.transform.parent; parent != null; parent = parent.parent) {
+						parent.gameObject.SendMessage("On_ButtonUp", words[1]);
+					}
+				}
 			}
 			Step();
 			break;
@@ -119,6 +123,12 @@ public static class Program {
 		} else {
 			Step();
 		}
+	}
+
+	// an object shows when it and every parent are active
+	static bool Shows(Transform transform)
+	{
+		return transform == null || transform.gameObject.activeSelf && Shows(transform.parent);
 	}
 
 	// the first component of this type in the scene

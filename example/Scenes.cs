@@ -79,12 +79,24 @@ public static class Scenes {
 			item.gameObject.AddComponent<AudioSource>();
 			item.itemName = items[i];
 			item.itemPrice = prices[i];
-			item.button = new GameObject("BUY");
-			item.button.transform.parent = item.transform;
+			item.button = Child("BUY", item.transform);
 			store.items[i] = item.gameObject;
 		}
-		store.freeCoinScreen = new GameObject("FreeCoins");
+		store.freeCoinScreen = Child("FreeCoins", store.transform);
+		foreach (string name in new string[] { "NEXT", "PREV", "PLAY", "BACK", "FREE_COINS" }) {
+			Child(name, store.transform);
+		}
+		Child("VIDEO", store.freeCoinScreen.transform);
+		Child("CANCEL", store.freeCoinScreen.transform);
 		store.freeCoinScreen.SetActive(false);
+	}
+
+	// a new object under parent: the older shop's buttons are such objects
+	static GameObject Child(string name, Transform parent)
+	{
+		GameObject child = new GameObject(name);
+		child.transform.parent = parent;
+		return child;
 	}
 
 	static T Add<T>(string name) where T : Component, new()

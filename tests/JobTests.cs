@@ -303,6 +303,8 @@ public class JobTests {
 		Assert.True(store.items[1].activeSelf && !store.items[0].activeSelf);
 		Play.Do("send PREV", "send PREV");
 		Assert.True(store.items[9].activeSelf && store.currentItem == 9);
+		Play.Do("send VIDEO");
+		Assert.Equal(0, Coins());
 		Play.Do("send FREE_COINS");
 		Assert.True(store.freeCoinScreen.activeSelf);
 		Play.Do("send VIDEO");
@@ -319,14 +321,14 @@ public class JobTests {
 	public void OlderShopBuysMedikitsAndWeapons()
 	{
 		Play.Start();
-		PlayerPrefs.SetInt(GameData.PLAYER_COINS, 200);
+		PlayerPrefs.SetInt(GameData.PLAYER_COINS, 250);
 		Play.Do("load Store", "send PREV", "send BUY");
-		Assert.True(GameData.getMediKit(GameData.MEDI_KIT) == 1 && Coins() == 90 && Play.Printed("sound pickupSound"));
-		Play.Do("send NEXT", "send BUY");
-		Assert.True(PlayerPrefs.GetInt(GameData.KNIFE, -1) == 5 && Coins() == 40);
+		Assert.True(GameData.getMediKit(GameData.MEDI_KIT) == 1 && Coins() == 140 && Play.Printed("sound pickupSound"));
+		Play.Do("send NEXT", "send BUY", "send BUY");
+		Assert.True(PlayerPrefs.GetInt(GameData.KNIFE, -1) == 5 && Coins() == 90);
 		Assert.False(Program.Find<Store>().items[0].GetComponent<StoreItem>().button.activeSelf);
 		Play.Do("send NEXT", "send BUY");
-		Assert.True(Play.Printed("sound fullSound") && !GameData.haveWeapon(GameData.KATANA) && Coins() == 40);
+		Assert.True(Play.Printed("sound fullSound") && !GameData.haveWeapon(GameData.KATANA) && Coins() == 90);
 	}
 
 	[Fact]
