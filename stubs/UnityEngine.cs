@@ -188,6 +188,12 @@ namespace UnityEngine {
 			Console.WriteLine(line);
 		}
 
+		// Unity stops an object's coroutines when it is deactivated
+		internal static void StopCoroutines(GameObject go)
+		{
+			coroutines.RemoveAll(c => c.target.gameObject == go);
+		}
+
 		internal static void Enable(GameObject go)
 		{
 			foreach (Component c in go.components.ToArray()) {
@@ -254,6 +260,8 @@ namespace UnityEngine {
 			active = value;
 			if (value && !wasActive) {
 				Engine.Enable(this);
+			} else if (!value) {
+				Engine.StopCoroutines(this);
 			}
 		}
 

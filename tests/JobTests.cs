@@ -160,8 +160,10 @@ public class JobTests {
 		int kind = System.Array.FindIndex(spawner.enemyPrefabs, prefab => enemy.name == prefab.name + "(Clone)");
 		Assert.Same(spawner.wapoints[kind], enemy.GetComponent<AI>().firstWayPoint);
 		Assert.Contains(enemy.transform.position.x, new[] { -20f, 20f });
-		Play.Do("wait 12");
-		Assert.Equal(4, Play.Enemies().Count);
+		spawner.gameObject.SetActive(false);
+		spawner.gameObject.SetActive(true);
+		Play.Do("wait 13");
+		Assert.Equal(5, Play.Enemies().Count);
 		Assert.Equal(0, spawner.totalEnemies);
 	}
 

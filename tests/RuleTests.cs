@@ -59,6 +59,22 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void TheLevelEndsOnlyOnceWhenTheAmmoAndTheEnemiesRunOut()
+	{
+		Play.Start();
+		Play.Do("tap 650 480", "kill", "kill", "kill", "kill");
+		GameManager.Clip = 0;
+		Play.Do("kill", "wait 4");
+		Assert.True(ui_buttonsInGame.isFinish && !ui_buttonsInGame.isOver);
+		Assert.Equal(2, GameData.getLevel());
+		Play.Do("tap 916 516");
+		GameManager.Clip = GameManager.AmmoPack = 0;
+		Play.Do("wait 1", "kill", "kill", "kill", "kill", "kill", "kill", "kill", "wait 4", "key escape", "tap 916 516", "wait 4");
+		Assert.True(ui_buttonsInGame.isOver && !ui_buttonsInGame.isFinish);
+		Assert.Equal(2, GameData.getLevel());
+	}
+
+	[Fact]
 	public void SpawnerWaitsWhileFiveEnemiesAreAlive()
 	{
 		Play.Start();

@@ -72,6 +72,7 @@ public class EnemySpawner : MonoBehaviour
 		this.currentLevel = GameData.getLevel ();
 		this.totalEnemies=(int)(3+System.Math.Ceiling((double)currentLevel*0.3233333333333333));
 		currentEnemys=0;
+		wait=false;
 		GameManager.enemyCount = this.totalEnemies;
 		GameManager.isFinish = false;
 	}

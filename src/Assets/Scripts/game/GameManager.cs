@@ -74,13 +74,13 @@ public class GameManager : MonoBehaviour {
 		
         if(!isFinish)
         {
-            if(enemyCount <= 0)
+            if(!isOver && enemyCount <= 0)
             {
                 isFinish = true;
                 Invoke("LaunchFinish", 3f);
             }
 			
-			if(!isOver && (AmmoPack + Clip <= 0))
+			else if(!isOver && (AmmoPack + Clip <= 0))
 			{
 			   isOver = true;
                 Invoke("LaunchOver", 3f);
