@@ -252,6 +252,7 @@ public class JobTests {
 		Play.Do("wait 1");
 		Assert.Equal(2, PlayerPrefs.GetInt(GameData.CURRENT_LEVEL, 1));
 		Assert.True(ui_buttonsInGame.isFinish && Play.Drawn("texture tx_finishBG"));
+		Assert.True(Play.Drawn("button tx_nextBtn 829,484") && Play.Drawn("button tx_restartBtn 649,484"));
 		Play.Do("tap 916 516");
 		Assert.Equal(7, GameManager.totalEnemies);
 		Assert.False(ui_buttonsInGame.isFinish);

@@ -457,11 +457,11 @@ public class ui_buttonsInGame : MonoBehaviour {
 	
 	void GameFinished(){
 		DrawTexture(new gui_item(tx_finishBG,tx_finishBG,dialogBG_rect));
-		if(GUI.Button(RESTART_rect,string.Empty,nextBtn)){
+		if(GUI.Button(RESTART_rect,string.Empty,restartBtn)){
 			Application.LoadLevel(Application.loadedLevel);
 		}
 		
-		if(GUI.Button(NEXT_rect,string.Empty,restartBtn)){
+		if(GUI.Button(NEXT_rect,string.Empty,nextBtn)){
 			Application.LoadLevel(Application.loadedLevel);
 		}
 		if(GUI.Button(STORE_rect,string.Empty,storeBtn)){
