@@ -27,6 +27,7 @@ namespace UnityEngine {
 		internal static int levelToLoad = -1;
 		internal static int loadedLevel;
 		internal static double time, timeSinceLevelLoad;
+		internal static int frameCount;
 		internal static float timeScale = 1;
 		internal static readonly List<Vector2> taps = new List<Vector2>();
 
@@ -112,6 +113,7 @@ namespace UnityEngine {
 				}
 			}
 			Each("OnGUI");
+			frameCount++;
 			time += 0.1 * timeScale;
 			timeSinceLevelLoad += 0.1 * timeScale;
 			if (levelToLoad < 0) {
@@ -489,6 +491,10 @@ namespace UnityEngine {
 		public static float timeSinceLevelLoad {
 			get { return (float)Engine.timeSinceLevelLoad; }
 		}
+
+		public static int frameCount {
+			get { return Engine.frameCount; }
+		}
 	}
 
 	public static class Screen {
@@ -588,7 +594,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch {
 		public TouchPhase phase { get; set; }

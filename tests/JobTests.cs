@@ -185,6 +185,11 @@ public class JobTests {
 		Assert.True(input.zoomHold);
 		Play.Do("tap 1029 640");
 		Assert.False(input.zoomHold);
+		Play.Do("press 1029 640", "wait 0.5", "release 1029 640");
+		Assert.True(input.zoomHold);
+		Play.Fingers(TouchPhase.Began, 1185, 595, TouchPhase.Began, 100, 644);
+		Play.Fingers(TouchPhase.Stationary, 1185, 595, TouchPhase.Stationary, 100, 644);
+		Assert.True(input.fireHold);
 	}
 
 	[Fact]
@@ -202,6 +207,10 @@ public class JobTests {
 		Assert.True(input.leftHold && !input.backHold);
 		Play.Do("release 10 582");
 		Assert.False(input.leftHold || input.forwardHold || input.rightHold || input.backHold);
+		Play.Do("press 100 580");
+		Play.Fingers(TouchPhase.Moved, 100, 550, TouchPhase.Began, 1185, 595);
+		Play.Fingers(TouchPhase.Moved, 185, 582, TouchPhase.Stationary, 1185, 595);
+		Assert.True(input.rightHold && !input.forwardHold);
 	}
 
 	[Fact]

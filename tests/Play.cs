@@ -24,6 +24,17 @@ static class Play {
 		}
 	}
 
+	// one frame with these fingers on the screen: phase, then X,Y with a top-left origin
+	public static void Fingers(params object[] fingers)
+	{
+		Engine.touches.Clear();
+		for (int i = 0; i < fingers.Length; i += 3) {
+			Engine.touches.Add(new Touch { phase = (TouchPhase)fingers[i], position = new Vector2((int)fingers[i + 1], Screen.height - (int)fingers[i + 2]) });
+		}
+		Engine.Frame();
+		Engine.touches.Clear();
+	}
+
 	public static bool Drawn(string start)
 	{
 		return Engine.drawn.Exists(d => d.StartsWith(start));

@@ -132,6 +132,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 	GUIStyle style ;
 	GUIStyle style1;
 	bool mIsmouseDown;
+	int mDownFrame=-1;
 	public static bool isPause=false;
 
 	// Use this for initialization
@@ -198,7 +199,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 			else if (Input.GetTouch(i).phase == TouchPhase.Moved){
 				OnMove(CommonMethods.ConvertToMousePoints(Input.GetTouch(i).position));
 			}
-			else if(Input.GetTouch(i).phase == TouchPhase.Ended ){
+			else if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled){
 				mIsmouseDown=false;
 				OnUp(CommonMethods.ConvertToMousePoints(Input.GetTouch(i).position));
 			}
@@ -209,19 +210,21 @@ public class ui_buttonsInGame : MonoBehaviour {
 
 	void OnDown( Vector3 pos)
 	{
-		fireBtn.isPressed=aimBtn.isPressed=pickBtn.isPressed=reloadBtn.isPressed=false;
-		InputComponent.fireHold = InputComponent.useHold=InputComponent.pausePress=false;
+		// the frame's first touch clears what the last frame held
+		if(mDownFrame!=Time.frameCount){
+			mDownFrame=Time.frameCount;
+			fireBtn.isPressed=pickBtn.isPressed=reloadBtn.isPressed=false;
+			InputComponent.fireHold = InputComponent.useHold=InputComponent.pausePress=false;
+		}
 
 		if(isPlaying){
 			if(fireBtn.mRect.Contains(pos) ){
 				fireBtn.isPressed=true;
 				InputComponent.fireHold = true;
 				
-			}else{
-				InputComponent.fireHold = false;
 			}
 			
-			if(aimBtn.mRect.Contains(pos)){
+			if(aimBtn.mRect.Contains(pos) && !aimBtn.isPressed){
 				aimBtn.isPressed=true;
 				InputComponent.zoomHold = !InputComponent.zoomHold;
 			}

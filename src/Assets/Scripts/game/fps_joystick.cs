@@ -52,7 +52,7 @@ public class fps_joystick : MonoBehaviour {
 			if(Input.GetTouch(i).phase == TouchPhase.Moved)
 			{ OnMove(CommonMethods.ConvertToMousePoints(Input.GetTouch(i).position)); }
 			else
-			if(Input.GetTouch(i).phase == TouchPhase.Ended)
+			if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 			{mIsmouseDown=false; OnUp(CommonMethods.ConvertToMousePoints(Input.GetTouch(i).position)); }
 		}
 		
@@ -60,9 +60,6 @@ public class fps_joystick : MonoBehaviour {
 	
 	void OnDown(Vector3 pos)
 	{
-		// set all item ispressed to false
-		joybg.isPressed = joythumb.isPressed = false;
-		
 		if(joythumb.mRect.Contains(pos)) { joythumb.isPressed = true; }
 	}
 
