@@ -378,6 +378,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 		btn_next.checkInputTouches();
 		btn_prev.checkInputTouches();
 		free_coin_button.checkInputTouches();
+		watch_button.isDisabled = cancel_button.isDisabled = !isFreeCoin;
 		tab_button_guns.checkInputTouches();
 		tab_button_melee.checkInputTouches();
 		tab_button_supply.checkInputTouches();
@@ -746,6 +747,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 					health_l.DrawTexture();
 				}
 				btn_unlock.isDisabled = false;
+				btn_upgrade.isDisabled = true;
 				btn_unlock.DrawTexture();
 				text_price.DrawTexture();
 				GUI.Label(val_price_rect, health_price + " $", style);
