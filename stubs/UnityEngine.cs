@@ -101,7 +101,7 @@ namespace UnityEngine {
 				}
 			}
 			foreach (Invoked c in coroutines.ToArray()) {
-				if (time >= c.due && c.target.gameObject.activeSelf) {
+				if (time >= c.due) {
 					Step(c);
 				}
 			}
