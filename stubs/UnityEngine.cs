@@ -436,6 +436,10 @@ namespace UnityEngine {
 			set { x = value.x; y = value.y; }
 		}
 
+		public Vector2 center {
+			get { return new Vector2(x + width / 2, y + height / 2); }
+		}
+
 		public bool Contains(Vector2 point)
 		{
 			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;

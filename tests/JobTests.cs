@@ -211,6 +211,9 @@ public class JobTests {
 		Play.Fingers(TouchPhase.Moved, 100, 550, TouchPhase.Began, 1185, 595);
 		Play.Fingers(TouchPhase.Moved, 185, 582, TouchPhase.Stationary, 1185, 595);
 		Assert.True(input.rightHold && !input.forwardHold);
+		Play.Fingers(TouchPhase.Stationary, 185, 582, TouchPhase.Ended, 1185, 595);
+		Play.Fingers(TouchPhase.Stationary, 185, 582);
+		Assert.True(input.rightHold);
 	}
 
 	[Fact]

@@ -60,6 +60,7 @@ public class fps_joystick : MonoBehaviour {
 	
 	void OnDown(Vector3 pos)
 	{
+		if(joythumb.isPressed) { OnMove(joythumb.mRect.center); } // a held thumb keeps its way when another finger lifts
 		if(joythumb.mRect.Contains(pos)) { joythumb.isPressed = true; }
 	}
 
@@ -106,6 +107,8 @@ public class fps_joystick : MonoBehaviour {
 
 	// OnTouchUp event
 	public void OnUp (Vector3 pos) {
+		// a finger still on the joystick keeps it held
+		for(int i=0; i < Input.touchCount; i++) { if(Input.GetTouch(i).phase != TouchPhase.Ended && Input.GetTouch(i).phase != TouchPhase.Canceled && joybg.mRect.Contains(CommonMethods.ConvertToMousePoints(Input.GetTouch(i).position))) { return; } }
 		InputComponent.leftHold = InputComponent.rightHold = InputComponent.backHold = InputComponent.forwardHold = false;
 		joythumb.setRect(thumb_rect1);
 		joythumb.isPressed = false;
