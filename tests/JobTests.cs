@@ -351,7 +351,7 @@ public class JobTests {
 	{
 		Play.Start();
 		GameData.getCoins();
-		GameData.settCoins(120);
+		GameData.setCoins(120);
 		GameData.setLevel(4);
 		GameData.setCurrentWeapon(5);
 		GameData.buyWeapon(GameData.AK47, 5);

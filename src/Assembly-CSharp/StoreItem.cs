@@ -94,11 +94,11 @@ public class StoreItem : MonoBehaviour
 					playBuySound ();
 				if(itemName == "MEDI_KIT"){
 					GameData.setMediKit(itemName,1);
-					GameData.settCoins (-itemPrice);
+					GameData.setCoins (-itemPrice);
 				}else{
 					haveItem=true;
 					GameData.buyWeapon (itemName, 5);
-					GameData.settCoins (-itemPrice);
+					GameData.setCoins (-itemPrice);
 					button.SetActive (false);
 				}
 			}else{

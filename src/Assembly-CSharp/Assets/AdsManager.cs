@@ -27,7 +27,7 @@ public class AdsManager{
 
 	 HZIncentivizedAd.AdDisplayListener listener = delegate(string adState, string adTag) {
 		if (adState.Equals("incentivized_result_complete")) {
-			GameData.settCoins(50);
+			GameData.setCoins(50);
 		}
 	};
 

@@ -893,7 +893,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= m1911_price;
 							m1911_upgrade_lvl++;
 							GameData.buyWeapon(GameData.MI911, m1911_upgrade_lvl);
-							GameData.settCoins(-m1911_price);
+							GameData.setCoins(-m1911_price);
 							papulateData();
 						}
 						else
@@ -913,7 +913,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							ammo_m19_count += 30;
 							mUserCoins -= ammo_m19_price;
 							GameData.setAmmo(GameData.AMMO_MI911, 30);
-							GameData.settCoins(-ammo_m19_price);
+							GameData.setCoins(-ammo_m19_price);
 							papulateData();
 						}
 						else
@@ -937,7 +937,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= shotgun_price;
 							shotgun_upgrade_lvl++;
 							GameData.buyWeapon(GameData.SHORTGUN, shotgun_upgrade_lvl);
-							GameData.settCoins(-shotgun_price);
+							GameData.setCoins(-shotgun_price);
 							papulateData();
 						}
 						else
@@ -957,7 +957,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							ammo_shotgun_count += 21;
 							mUserCoins -= ammo_shotgun_price;
 							GameData.setAmmo(GameData.AMMO_SHORTGUN, 21);
-							GameData.settCoins(-ammo_shotgun_price);
+							GameData.setCoins(-ammo_shotgun_price);
 							papulateData();
 						}
 						else
@@ -981,7 +981,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= AK47_price;
 							AK47_upgrade_lvl++;
 							GameData.buyWeapon(GameData.AK47, AK47_upgrade_lvl);
-							GameData.settCoins(-AK47_price);
+							GameData.setCoins(-AK47_price);
 							papulateData();
 						}
 						else
@@ -1001,7 +1001,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							ammo_ak47_count += 90;
 							mUserCoins -= ammo_ak47_price;
 							GameData.setAmmo(GameData.AMMO_AK47, 90);
-							GameData.settCoins(-ammo_ak47_price);
+							GameData.setCoins(-ammo_ak47_price);
 							papulateData();
 						}
 						else
@@ -1025,7 +1025,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= mp5_price;
 							mp5_upgrade_lvl++;
 							GameData.buyWeapon(GameData.MP5, mp5_upgrade_lvl);
-							GameData.settCoins(-mp5_price);
+							GameData.setCoins(-mp5_price);
 							papulateData();
 						}
 						else
@@ -1045,7 +1045,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							ammo_mp5_count += 90;
 							mUserCoins -= ammo_mp5_price;
 							GameData.setAmmo(GameData.AMMO_MP5, 90);
-							GameData.settCoins(-ammo_mp5_price);
+							GameData.setCoins(-ammo_mp5_price);
 							papulateData();
 						}
 						else
@@ -1069,7 +1069,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= m4_price;
 							m4_upgrade_lvl++;
 							GameData.buyWeapon(GameData.M4, m4_upgrade_lvl);
-							GameData.settCoins(-m4_price);
+							GameData.setCoins(-m4_price);
 							papulateData();
 						}
 						else
@@ -1089,7 +1089,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							ammo_m4_count += 90;
 							mUserCoins -= ammo_m4_price;
 							GameData.setAmmo(GameData.AMMO_M4, 90);
-							GameData.settCoins(-ammo_m4_price);
+							GameData.setCoins(-ammo_m4_price);
 							papulateData();
 						}
 						else
@@ -1113,7 +1113,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= sniper_price;
 							sniper_upgrade_lvl++;
 							GameData.buyWeapon(GameData.SINPER_AK47, sniper_upgrade_lvl);
-							GameData.settCoins(-sniper_price);
+							GameData.setCoins(-sniper_price);
 							papulateData();
 						}
 						else
@@ -1133,7 +1133,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							ammo_sniper_count += 90;
 							mUserCoins -= ammo_sniper_price;
 							GameData.setAmmo(GameData.AMMO_SINPER_AK47, 90);
-							GameData.settCoins(-ammo_sniper_price);
+							GameData.setCoins(-ammo_sniper_price);
 							papulateData();
 						}
 						else
@@ -1162,7 +1162,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= knife_price;
 							knife_upgrade_lvl++;
 							GameData.buyWeapon(GameData.KNIFE, knife_upgrade_lvl);
-							GameData.settCoins(-knife_price);
+							GameData.setCoins(-knife_price);
 							papulateData();
 						}
 						else
@@ -1186,7 +1186,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= katana_price;
 							katana_upgrade_lvl++;
 							GameData.buyWeapon(GameData.KATANA, katana_upgrade_lvl);
-							GameData.settCoins(-katana_price);
+							GameData.setCoins(-katana_price);
 							papulateData();
 						}
 						else
@@ -1214,7 +1214,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							health_count++;
 							mUserCoins -= health_price;
 							GameData.setMediKit(GameData.MEDI_KIT, 1);
-							GameData.settCoins(-health_price);
+							GameData.setCoins(-health_price);
 							papulateData();
 						}
 						else
@@ -1238,7 +1238,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= armor_price;
 							armor_upgrade_lvl++;
 							GameData.buyWeapon(GameData.ARMOR, armor_upgrade_lvl);
-							GameData.settCoins(-armor_price);
+							GameData.setCoins(-armor_price);
 							papulateData();
 						}
 						else

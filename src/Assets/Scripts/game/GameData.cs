@@ -60,7 +60,7 @@ public class GameData : MonoBehaviour {
 		return userTotalCoins;
 	}
 	
-	public static void settCoins(int val)
+	public static void setCoins(int val)
 	{
 		PlayerPrefs.SetInt(PLAYER_COINS, userTotalCoins + val);
 		PlayerPrefs.Save();
