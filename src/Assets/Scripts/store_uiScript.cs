@@ -894,7 +894,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							m1911_upgrade_lvl++;
 							GameData.buyWeapon(GameData.MI911, m1911_upgrade_lvl);
 							GameData.setCoins(-m1911_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -914,7 +914,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= ammo_m19_price;
 							GameData.setAmmo(GameData.AMMO_MI911, 30);
 							GameData.setCoins(-ammo_m19_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -938,7 +938,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							shotgun_upgrade_lvl++;
 							GameData.buyWeapon(GameData.SHORTGUN, shotgun_upgrade_lvl);
 							GameData.setCoins(-shotgun_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -958,7 +958,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= ammo_shotgun_price;
 							GameData.setAmmo(GameData.AMMO_SHORTGUN, 21);
 							GameData.setCoins(-ammo_shotgun_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -982,7 +982,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							AK47_upgrade_lvl++;
 							GameData.buyWeapon(GameData.AK47, AK47_upgrade_lvl);
 							GameData.setCoins(-AK47_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1002,7 +1002,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= ammo_ak47_price;
 							GameData.setAmmo(GameData.AMMO_AK47, 90);
 							GameData.setCoins(-ammo_ak47_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1026,7 +1026,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mp5_upgrade_lvl++;
 							GameData.buyWeapon(GameData.MP5, mp5_upgrade_lvl);
 							GameData.setCoins(-mp5_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1046,7 +1046,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= ammo_mp5_price;
 							GameData.setAmmo(GameData.AMMO_MP5, 90);
 							GameData.setCoins(-ammo_mp5_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1070,7 +1070,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							m4_upgrade_lvl++;
 							GameData.buyWeapon(GameData.M4, m4_upgrade_lvl);
 							GameData.setCoins(-m4_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1090,7 +1090,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= ammo_m4_price;
 							GameData.setAmmo(GameData.AMMO_M4, 90);
 							GameData.setCoins(-ammo_m4_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1114,7 +1114,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							sniper_upgrade_lvl++;
 							GameData.buyWeapon(GameData.SINPER_AK47, sniper_upgrade_lvl);
 							GameData.setCoins(-sniper_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1134,7 +1134,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= ammo_sniper_price;
 							GameData.setAmmo(GameData.AMMO_SINPER_AK47, 90);
 							GameData.setCoins(-ammo_sniper_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1163,7 +1163,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							knife_upgrade_lvl++;
 							GameData.buyWeapon(GameData.KNIFE, knife_upgrade_lvl);
 							GameData.setCoins(-knife_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1187,7 +1187,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							katana_upgrade_lvl++;
 							GameData.buyWeapon(GameData.KATANA, katana_upgrade_lvl);
 							GameData.setCoins(-katana_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1215,7 +1215,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							mUserCoins -= health_price;
 							GameData.setMediKit(GameData.MEDI_KIT, 1);
 							GameData.setCoins(-health_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1239,7 +1239,7 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 							armor_upgrade_lvl++;
 							GameData.buyWeapon(GameData.ARMOR, armor_upgrade_lvl);
 							GameData.setCoins(-armor_price);
-							papulateData();
+							populateData();
 						}
 						else
 						{
@@ -1305,10 +1305,10 @@ public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 		mp5_upgrade_lvl = GameData.WeaponLevel(GameData.MP5);
 		armor_upgrade_lvl = GameData.WeaponLevel(GameData.ARMOR);
 
-		papulateData();
+		populateData();
 	}
 
-	private void papulateData()
+	private void populateData()
 	{
 		m4_price = m4_equipped ? (int)(600f * (0.4f + 0.1f * (m4_upgrade_lvl + 1))) : 600;
 		m1911_price = m1911_equipped ? (int)(150f * (0.4f + 0.1f * (m1911_upgrade_lvl + 1))) : 150;
