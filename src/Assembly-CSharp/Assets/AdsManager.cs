@@ -11,7 +11,7 @@ public class AdsManager{
 
 	private string LEADBOLT_ID = "YOUR_LEADBOLT_ID";
 	
-	private string HeyzAp_ID = "YOUR_HEYZAP_ID";
+	private string HEYZAP_ID = "YOUR_HEYZAP_ID";
 
 	private string UNITY_APP_ID = "YOUR_UNITY_ADS_APP_ID";
 
@@ -20,7 +20,7 @@ public class AdsManager{
 	
 	private static AdsManager instance;
 	
-	private static int Rnd= -1;
+	private static int adToShow= -1;
 	private static bool isEnabled=true;
 
 	private static HZIncentivizedAd.AdDisplayListener ap;
@@ -44,12 +44,12 @@ public class AdsManager{
 
 		if (isEnabled)
 		{
-			Rnd = PlayerPrefs.GetInt ("AD_TO_SHOW", -1);
+			adToShow = PlayerPrefs.GetInt ("AD_TO_SHOW", -1);
 			
 			RequestBanner();
 			RequestInterstitial();
 			
-			HeyzapAds.start(HeyzAp_ID, HeyzapAds.FLAG_NO_OPTIONS);
+			HeyzapAds.start(HEYZAP_ID, HeyzapAds.FLAG_NO_OPTIONS);
 			HZIncentivizedAd.setDisplayListener(listener); 
 			HZIncentivizedAd.fetch("default");
 			
@@ -84,12 +84,12 @@ public class AdsManager{
 		if (isEnabled)
 		{
 			
-			if (Rnd > 8)
+			if (adToShow > 8)
 			{
-				Rnd = -1;
+				adToShow = -1;
 			}
 			
-			switch (Rnd)
+			switch (adToShow)
 			{
 			case 0:
 				HZInterstitialAd.show("default");
@@ -144,9 +144,9 @@ public class AdsManager{
 			
 			
 			
-			Rnd++;
+			adToShow++;
 			
-			PlayerPrefs.SetInt("AD_TO_SHOW", Rnd);
+			PlayerPrefs.SetInt("AD_TO_SHOW", adToShow);
 			PlayerPrefs.Save();
 			
 		}
