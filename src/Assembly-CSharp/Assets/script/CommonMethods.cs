@@ -38,12 +38,11 @@ public static class CommonMethods
 	/// Scales the pixel unit.
 	/// </summary>
 	/// <returns>The pixel unit.</returns>
-	/// <param name="i">The index.</param>
+	/// <param name="unit">The pixel unit.</param>
 	/// <param name="isX">If set to <c>true</c> is x.</param>
-	static float scalePixelUnit (float i, bool isX)
+	static float scalePixelUnit (float unit, bool isX)
 	{
-		float f = isX ? i * Screen.width / 1280f : i * Screen.height / 720f;
-		return f;
+		return isX ? unit * Screen.width / 1280f : unit * Screen.height / 720f;
 	}
 	
 
@@ -66,12 +65,11 @@ public static class CommonMethods
 	/// Scales the pixel unit.
 	/// </summary>
 	/// <returns>The pixel unit.</returns>
-	/// <param name="i">The index.</param>
+	/// <param name="unit">The pixel unit.</param>
 	/// <param name="isX">If set to <c>true</c> is x.</param>
-	static float scalePixelUnit (float i, bool isX,bool isY)
+	static float scalePixelUnit (float unit, bool isX,bool largeScreenDimens)
 	{
-		float f = isX ? i * Screen.width / 1280f : i * Screen.height / 800f;
-		return f;
+		return isX ? unit * Screen.width / 1280f : unit * Screen.height / 800f;
 	}
 	
 
