@@ -26,13 +26,13 @@ public class gui_item
         CommonMethods.scaleRect(ref	mRect);
     }
     
-    public gui_item(Texture2D text, Texture2D textPress, Rect rec, bool a)
+    public gui_item(Texture2D text, Texture2D textPress, Rect rec, bool largeScreenDimens)
     {
     	mTexture = text;
     	mTexturePressed = textPress;
     	mRect = rec;
     	isPressed = false;
-    	CommonMethods.scaleRect(ref	mRect,a);
+    	CommonMethods.scaleRect(ref	mRect,largeScreenDimens);
     }
 
     #endregion
