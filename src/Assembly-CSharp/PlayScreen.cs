@@ -26,7 +26,7 @@ public class PlayScreen : MonoBehaviour
     void Start()
     {
 		GameData.getMediKit (GameData.MEDI_KIT);
-		if(PlayerPrefs.GetInt("SOUND",1)==1){
+		if(PlayerPrefs.GetInt(GameData.SOUND,1)==1){
 			AudioListener.volume=1.0f;
 		}else{
 			AudioListener.volume=0.0f;

@@ -46,7 +46,7 @@ public class StoreItem : MonoBehaviour
 
 		haveItem = GameData.haveWeapon (itemName);
 
-		if (haveItem && itemName != "MEDI_KIT") {
+		if (haveItem && itemName != GameData.MEDI_KIT) {
 			button.SetActive (false);
 		}
 
@@ -72,7 +72,7 @@ public class StoreItem : MonoBehaviour
 		}
 
 
-		if (itemName == "MEDI_KIT") {
+		if (itemName == GameData.MEDI_KIT) {
 			GUI.depth = -10;
 			GUI.Label (new Rect (Screen.width * 0.64f, Screen.height * 0.43f, Screen.width * 0.17f, Screen.height * 0.12f),
 			           string.Format ("${0}", itemPrice), style);
@@ -92,7 +92,7 @@ public class StoreItem : MonoBehaviour
 		if (buttonName == "BUY") {
 			if (GameData.userTotalCoins >= itemPrice) {
 					playBuySound ();
-				if(itemName == "MEDI_KIT"){
+				if(itemName == GameData.MEDI_KIT){
 					GameData.setMediKit(itemName,1);
 					GameData.setCoins (-itemPrice);
 				}else{
