@@ -16,6 +16,6 @@ public class Finished : MonoBehaviour {
 		Time.timeScale = 0;
 	}
 
-	void OnDesable(){
+	void OnDisable(){
 	}
 }
