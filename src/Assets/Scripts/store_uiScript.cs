@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class store_uiScript : MonoBehaviour, gui_button.ButtonClickEventListner
 {
-	public store_uiScript()
-	{
-	}
 	private bool printMsgs = true;
 	private int mPageNumber = 1;
 	private int mTabNumber = 1;
