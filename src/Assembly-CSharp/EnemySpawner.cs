@@ -56,12 +56,12 @@ public class EnemySpawner : MonoBehaviour
 		for(int i=0;i<enemiesToSpawnAtTheSameTime;i++){
 			//Choose an item from a list at random.
 			int rand=UnityEngine.Random.Range (0, enemyPrefabs.Length);
-			GameObject x = enemyPrefabs[rand];
-			Transform random = spawnPoints[UnityEngine.Random.Range (0, spawnPoints.Length)];
-			AIComponent = ( x.transform).GetComponent<AI>();
+			GameObject enemy = enemyPrefabs[rand];
+			Transform spawnPoint = spawnPoints[UnityEngine.Random.Range (0, spawnPoints.Length)];
+			AIComponent = enemy.transform.GetComponent<AI>();
 			AIComponent.firstWayPoint = wapoints[rand];
 			//Instantiate the game object at the random trans position
-			Instantiate (x, random.position, random.rotation);
+			Instantiate (enemy, spawnPoint.position, spawnPoint.rotation);
 		}
 		currentEnemys++;
 		totalEnemies--;
@@ -70,7 +70,7 @@ public class EnemySpawner : MonoBehaviour
 
 	private void reset(){
 		this.currentLevel = GameData.getLevel ();
-		this.totalEnemies=(int)(3+System.Math.Ceiling((double)currentLevel*0.3233333333333333));
+		this.totalEnemies=(int)(3+System.Math.Ceiling(currentLevel*0.3233333333333333));
 		currentEnemys=0;
 		wait=false;
 		GameManager.enemyCount = this.totalEnemies;
