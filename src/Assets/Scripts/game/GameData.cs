@@ -133,15 +133,15 @@ public class GameData : MonoBehaviour {
 		PlayerPrefs.Save();
 	}
 	
-	public static int getMediKit(string helth)
+	public static int getMediKit(string health)
 	{
-		 healthItem = PlayerPrefs.GetInt(helth, 0);
+		 healthItem = PlayerPrefs.GetInt(health, 0);
 		return healthItem;
 	}
 	
-	public static void setMediKit(string helth, int val)
+	public static void setMediKit(string health, int val)
 	{
-		PlayerPrefs.SetInt(helth, PlayerPrefs.GetInt(helth, 0) + val); 
+		PlayerPrefs.SetInt(health, PlayerPrefs.GetInt(health, 0) + val); 
 		PlayerPrefs.Save();
 	}
 	
