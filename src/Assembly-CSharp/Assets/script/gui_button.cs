@@ -17,7 +17,7 @@ public class gui_button
 	
 	protected string mName = string.Empty;
 	
-	protected ButtonClickEventListner ar;
+	protected ButtonClickEventListner mListener;
 	
 	protected bool isClickable;
 	protected bool mIsmouseDown;
@@ -46,7 +46,7 @@ public class gui_button
 	{
 		isClickable = clickable;
 		mName = name;
-		ar = listner;
+		mListener = listner;
 		mTexture = text;
 		mTexturePressed = textPress;
 		mRect = rec;
@@ -133,8 +133,8 @@ public class gui_button
 	protected virtual void OnUp (Vector3 pos)
 	{
 		if (checkItemMouseUp(this,pos)) {
-			if (ar != null) {
-				ar.onClick (mName);
+			if (mListener != null) {
+				mListener.onClick (mName);
 			}
 		}
 	}
