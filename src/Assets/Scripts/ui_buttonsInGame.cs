@@ -102,7 +102,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 	Rect MP5_rect=new Rect(1089,19,166,71);
 	Rect m1911_rect=new Rect(1136,17,115,72);
 	Rect M4_rect=new Rect(1008,13,248,79);
-	Rect AK45_rect=new Rect(998,20,259,70);
+	Rect AK47_rect=new Rect(998,20,259,70);
 	Rect smasher_rect=new Rect(993,26,262,54);
 
 	gui_item fireBtn;
@@ -321,7 +321,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 				GUI.DrawTexture(MP5_rect,tx_weapons[4]);
 				break;
 			case(5):
-				GUI.DrawTexture(AK45_rect,tx_weapons[5]);
+				GUI.DrawTexture(AK47_rect,tx_weapons[5]);
 				break;
 			case(6):
 				GUI.DrawTexture(M4_rect,tx_weapons[6]);
@@ -360,7 +360,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 		CommonMethods.scaleRect(ref MP5_rect,true);
 		CommonMethods.scaleRect(ref m1911_rect,true);
 		CommonMethods.scaleRect(ref M4_rect,true);
-		CommonMethods.scaleRect(ref AK45_rect,true);
+		CommonMethods.scaleRect(ref AK47_rect,true);
 		CommonMethods.scaleRect(ref smasher_rect,true);
 
 
