@@ -69,7 +69,7 @@ public class PlayScreen : MonoBehaviour
 		GUI.Label (this.lbl_ammo_rect,
 		           GameManager.Clip + "/" + GameManager.AmmoPack + "\t\t LEVEL:" + GameData.currentLevel, style);
 		
-		GUI.Label (this.time_rect, FloatToTime (GameManager.Etimer, "#00:00"), style1);
+		GUI.Label (this.time_rect, FloatToTime (GameManager.timeLeft, "#00:00"), style1);
 		
 		GUI.Label (this.enemy_rect, GameManager.enemyCount + "/" + GameManager.totalEnemies, style1);
 

@@ -17,7 +17,7 @@ public class GameManager : MonoBehaviour {
 	public static int bulletsHit = 0;
 	public static int bulletsFire = 0;
 	public static int Clip;
-	public static int Etimer;
+	public static int timeLeft;
 	public float timeDuration ;
 	public float startTime ;
     public static bool isPaused = false;
@@ -40,7 +40,7 @@ public class GameManager : MonoBehaviour {
         startTime = Time.time;
         timeDuration = totalEnemies * 20f;
 		
-        Etimer = 0;
+        timeLeft = 0;
 
 		//Clip Calculations
 		
@@ -64,7 +64,7 @@ public class GameManager : MonoBehaviour {
             }
         }
         else
-            if(!isFinish) { Etimer = (int)(timeDuration - startTime); }
+            if(!isFinish) { timeLeft = (int)(timeDuration - startTime); }
     }
 	
 	// Update is called once per frame
