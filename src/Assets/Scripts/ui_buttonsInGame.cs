@@ -97,13 +97,13 @@ public class ui_buttonsInGame : MonoBehaviour {
 
 	Rect KNIFE_rect=new Rect(1099,35,156,31);
 	Rect katana_rect=new Rect(994,43,261,34);
-	Rect settler_rect=new Rect(982,14,274,76);
+	Rect sniper_rect=new Rect(982,14,274,76);
 
 	Rect MP5_rect=new Rect(1089,19,166,71);
 	Rect m1911_rect=new Rect(1136,17,115,72);
 	Rect M4_rect=new Rect(1008,13,248,79);
 	Rect AK47_rect=new Rect(998,20,259,70);
-	Rect smasher_rect=new Rect(993,26,262,54);
+	Rect shotgun_rect=new Rect(993,26,262,54);
 
 	gui_item fireBtn;
 	gui_item aimBtn;
@@ -315,7 +315,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 				GUI.DrawTexture(m1911_rect,tx_weapons[2]);
 				break;
 			case(3):
-				GUI.DrawTexture(smasher_rect,tx_weapons[3]);
+				GUI.DrawTexture(shotgun_rect,tx_weapons[3]);
 				break;
 			case(4):
 				GUI.DrawTexture(MP5_rect,tx_weapons[4]);
@@ -327,7 +327,7 @@ public class ui_buttonsInGame : MonoBehaviour {
 				GUI.DrawTexture(M4_rect,tx_weapons[6]);
 				break;
 			case(7):
-				GUI.DrawTexture(settler_rect,tx_weapons[7]);
+				GUI.DrawTexture(sniper_rect,tx_weapons[7]);
 				break;
 			case(8):
 				GUI.DrawTexture(katana_rect,tx_weapons[8]);
@@ -356,12 +356,12 @@ public class ui_buttonsInGame : MonoBehaviour {
 		CommonMethods.scaleRect(ref CANCEL_rect);
 		CommonMethods.scaleRect(ref KNIFE_rect,true);
 		CommonMethods.scaleRect(ref katana_rect,true);
-		CommonMethods.scaleRect(ref settler_rect,true);
+		CommonMethods.scaleRect(ref sniper_rect,true);
 		CommonMethods.scaleRect(ref MP5_rect,true);
 		CommonMethods.scaleRect(ref m1911_rect,true);
 		CommonMethods.scaleRect(ref M4_rect,true);
 		CommonMethods.scaleRect(ref AK47_rect,true);
-		CommonMethods.scaleRect(ref smasher_rect,true);
+		CommonMethods.scaleRect(ref shotgun_rect,true);
 
 
 		fireBtn=new gui_item(tx_fireBtn,tx_fireBtn_p,fireBtn_rect,true);
